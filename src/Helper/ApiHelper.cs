@@ -188,8 +188,8 @@ namespace MiniAlert.Helper
         }
 
 
-        /// <summary>API请求地址</summary>
-        static readonly string ApiBaseAddress = "http://www.erp-service.example/";
+        /// <summary>API请求地址，环境变量 MINIALERT_API_URL 可指向其他地址</summary>
+        static readonly string ApiBaseAddress = Environment.GetEnvironmentVariable("MINIALERT_API_URL") ?? "http://www.erp-service.example/";
 
 
         /// <summary>调用API的响应内容</summary>

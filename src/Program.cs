@@ -1,0 +1,23 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using MiniAlert.Helper;
+
+namespace MiniAlert
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            // The data file is saved into this folder before any setting may have created it.
+            Directory.CreateDirectory(XmlConfigBase.DataRootPath);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
