@@ -58,9 +58,9 @@ namespace MiniAlert
         private static extern bool ExitWindowsEx(int flags, int reason);
 
         /// <summary>
-        /// 上次自动关机的日期，每天只执行一次
+        /// 上次自动关机的时间（精确到分钟），每天只执行一次
         /// </summary>
-        private DateTime lastShutdownDate = DateTime.MinValue;
+        private DateTime lastShutdownTime = DateTime.MinValue;
 
         /// <summary>
         /// Starts the rest and shutdown checks, each on its own background thread, because
@@ -97,16 +97,17 @@ namespace MiniAlert
         }
 
         /// <summary>
-        /// True once a day, when the clock reaches AutoShutdownTime; that day is then recorded.
+        /// True once a day, when the clock reaches AutoShutdownTime; that minute is then recorded.
         /// </summary>
         public bool IsShutdownDue(DateTime now)
         {
-            if (!Settings.Instance.AutoShutdownEnabled || lastShutdownDate == now.Date
+            DateTime minute = now.Date.AddHours(now.Hour).AddMinutes(now.Minute);
+            if (!Settings.Instance.AutoShutdownEnabled || lastShutdownTime == minute
                 || now.ToString("HH:mm") != Settings.Instance.AutoShutdownTime)
             {
                 return false;
             }
-            lastShutdownDate = now.Date;
+            lastShutdownTime = minute;
             return true;
         }
 
