@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using MiniAlert.Helper;
 using MiniAlert.Models;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MiniAlert.Tests
@@ -31,11 +32,20 @@ namespace MiniAlert.Tests
         }
 
         [Fact]
-        public void PassedOneTimeEventHasNegativeRemainingSeconds()
+        public void EventPageShowsTheSavedEventsWithTheirCountdown()
         {
             var alertEvent = new AlertEvent(false);
-            Assert.True(alertEvent.GetEventRemainingSeconds("单次", "2020-01-01", "08:00") < 0);
-            Assert.InRange(alertEvent.GetEventRemainingSeconds("每天", "2020-01-01", DateTime.Now.AddHours(2).ToString("HH:mm")), 3600, 7200);
+            alertEvent.Add(new Event { Type = "单次", Date = "2020-01-01", Time = "08:00", Content = "passed" });
+            alertEvent.Add(new Event { Type = "每天", Date = "2020-01-01", Time = DateTime.Now.AddHours(2).ToString("HH:mm"), Content = "later" });
+
+            using (var page = new UserControls.Event())
+            {
+                var grid = (DataGridView)page.Controls.Find("dgEvent", true)[0];
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("passed", grid.Rows[0].Cells["EventContent"].Value);
+                Assert.Equal("已过期", grid.Rows[0].Cells["OverTime"].Value);
+                Assert.StartsWith("1小时", (string)grid.Rows[1].Cells["OverTime"].Value);
+            }
         }
 
         [Fact]
