@@ -85,19 +85,15 @@ namespace MiniAlert
             // STA background thread.
             if (dr == DialogResult.Retry)
             {
-                Thread delayThread = new Thread(() =>
+                // As a background thread, it does not keep the process alive, so pending snoozes
+                // are lost on exit.
+                StartBackgroundThread(() =>
                 {
                     Thread.Sleep(waitTime);
 
                     Alert al = new Alert(type, alert.Message);
                     OpenAlert(type, al, playSound);
                 });
-                // STA is required to show WinForms dialogs on this thread.
-                delayThread.SetApartmentState(ApartmentState.STA);
-                // As a background thread, it does not keep the process alive, so pending snoozes
-                // are lost on exit.
-                delayThread.IsBackground = true;
-                delayThread.Start();
             }
             else
             {
@@ -107,6 +103,19 @@ namespace MiniAlert
                     AlertRest.LastRestTime = DateTime.Now;
                 }
             }
+        }
+
+        /// <summary>
+        /// Starts an STA background thread, which can show WinForms dialogs and does not keep the
+        /// process alive.
+        /// </summary>
+        protected static void StartBackgroundThread(ThreadStart start)
+        {
+            Thread thread = new Thread(start);
+            // STA is required to show WinForms dialogs on this thread.
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
         }
 
         private DialogResult AsyncAlert(AlertType type, string message, out int waitTime)

@@ -187,7 +187,7 @@ namespace MiniAlert
         /// </summary>
         public void Start()
         {
-            Thread thread = new Thread(() =>
+            StartBackgroundThread(() =>
             {
                 DateTime lastCheck = DateTime.Now;
                 while (true)
@@ -199,17 +199,12 @@ namespace MiniAlert
                         DateTime eventTime = GetEventTime(item.Type, item.Date, item.Time, lastCheck);
                         if (eventTime > lastCheck && eventTime <= now)
                         {
-                            Thread alertThread = new Thread(() => ShowAlert(AlertType.Event, item.Content, Settings.Instance.EventSoundEnabled));
-                            alertThread.SetApartmentState(ApartmentState.STA);
-                            alertThread.IsBackground = true;
-                            alertThread.Start();
+                            StartBackgroundThread(() => ShowAlert(AlertType.Event, item.Content, Settings.Instance.EventSoundEnabled));
                         }
                     }
                     lastCheck = now;
                 }
             });
-            thread.IsBackground = true;
-            thread.Start();
         }
 
         private void RefreshSortOrder()

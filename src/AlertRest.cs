@@ -74,7 +74,7 @@ namespace MiniAlert
 
         private static void StartCheck(Action check)
         {
-            Thread thread = new Thread(() =>
+            StartBackgroundThread(() =>
             {
                 while (true)
                 {
@@ -82,9 +82,6 @@ namespace MiniAlert
                     Thread.Sleep(1000);
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
         }
 
         /// <summary>

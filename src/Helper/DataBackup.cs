@@ -44,15 +44,17 @@ namespace MiniAlert.Helper
         public string Restore(string fileName)
         {
             XmlDocument doc = new XmlDocument();
+            bool isBackup;
             try
             {
                 doc.Load(fileName);
+                isBackup = doc.DocumentElement.Name == "root";
             }
             catch (XmlException)
             {
-                return "还原失败，该文件不是有效的备份文件。";
+                isBackup = false;
             }
-            if (doc.DocumentElement.Name != "root")
+            if (!isBackup)
             {
                 return "还原失败，该文件不是有效的备份文件。";
             }
