@@ -33,7 +33,7 @@ namespace MiniAlert
         public void ReLoad()
         {
             var events = new List<Event>();
-            XmlDocument doc = GetEventXmlDocumentByFile();
+            XmlDocument doc = GetEventXmlDocumentByFile(true);
             foreach (XmlNode node in doc.DocumentElement.GetElementsByTagName("event"))
             {
                 var item = new Event
@@ -127,7 +127,7 @@ namespace MiniAlert
         public void Save(List<Event> events)
         {
             Events = new List<Event>(events ?? new List<Event>());
-            SaveAll();
+            SaveAll(true);
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace MiniAlert
         /// <summary>
         /// Replaces the events node of the data file with the list; the tasks stay as they are.
         /// </summary>
-        private void SaveAll()
+        private void SaveAll(bool ignoreLoadError = false)
         {
-            XmlDocument doc = GetEventXmlDocumentByFile();
+            XmlDocument doc = GetEventXmlDocumentByFile(ignoreLoadError);
             var rootNode = doc.SelectSingleNode("/root/events");
             if (rootNode != null)
             {
@@ -258,7 +258,9 @@ namespace MiniAlert
         /// <summary>
         /// 返回数据文件的XML文档对象，文件不存在时返回空数据的XML文档对象
         /// </summary>
-        private XmlDocument GetEventXmlDocumentByFile()
+        /// <param name="ignoreLoadError">Reading, or replacing all events: a file that cannot be
+        /// read gives an empty document. Otherwise it throws, so that no change writes over it.</param>
+        private XmlDocument GetEventXmlDocumentByFile(bool ignoreLoadError = false)
         {
             XmlDocument doc = new XmlDocument();
 
@@ -268,7 +270,7 @@ namespace MiniAlert
                 {
                     doc.Load(Settings.XmlDataFile);
                 }
-                catch
+                catch when (ignoreLoadError)
                 {
                     // ignored
                 }

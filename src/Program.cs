@@ -17,6 +17,9 @@ namespace MiniAlert
             Directory.CreateDirectory(XmlConfigBase.DataRootPath);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An action that fails, such as a change to a data file that cannot be read, says why
+            // and the program goes on, as the Windows exception dialog lets it.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new Form1());
         }
     }

@@ -105,6 +105,7 @@ namespace MiniAlert.Helper
             {
                 if (!IsLogin)
                 {
+                    httpClient.Dispose();
                     throw new ApplicationException("登陆信息丢失，请重新登陆！");
                 }
                 var authorization = Encrypt(string.Format("{0}:{1}", LoginInfo.UserId, LoginInfo.Password));

@@ -26,8 +26,8 @@ namespace MiniAlert.Helper
             {
                 StringBuilder shortPath = new StringBuilder(255);
 
-                // MCI commands split on spaces, so the 8.3 short path keeps a path with spaces
-                // from breaking the "open" command.
+                // MCI commands split on spaces, so the path is quoted; where the volume has 8.3
+                // names, the short path is used as well.
                 GetShortPathName(fileName, shortPath, shortPath.Capacity);
 
                 string shortPathName = shortPath.ToString();
@@ -35,7 +35,7 @@ namespace MiniAlert.Helper
                 // The alias is derived from the file name, so Stop, Pause and Close must receive
                 // the same name that Play received.
                 string aliasName = GetAliasName(fileName);
-                mciSendString("open " + shortPathName + " alias " + aliasName, "", 0, 0);
+                mciSendString("open \"" + shortPathName + "\" alias " + aliasName, "", 0, 0);
 
                 mciSendString("play " + aliasName, "", 0, 0);
             }

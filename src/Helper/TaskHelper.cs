@@ -41,7 +41,7 @@ namespace MiniAlert.Helper
         public void ReLoad()
         {
             TaskList.Clear();
-            XmlDocument doc = GetTaskXmlDocumentByFile();
+            XmlDocument doc = GetTaskXmlDocumentByFile(true);
             if (doc.DocumentElement != null)
             {
                 XmlNodeList nodeList = doc.DocumentElement.GetElementsByTagName("task");
@@ -80,8 +80,7 @@ namespace MiniAlert.Helper
         public void Delete(string id)
         {
             RemoveTask(id);
-            // Renumbers the in-memory list as 1..n, but only the file node is removed here, so the
-            // new sort values stay out of the file.
+            // Renumbers the list as 1..n; SaveSortOrder below writes the new values to the file.
             RefreshSortOrder();
 
             XmlDocument doc = GetTaskXmlDocumentByFile();
@@ -102,6 +101,7 @@ namespace MiniAlert.Helper
             }
 
             doc.Save(Settings.XmlDataFile);
+            SaveSortOrder();
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace MiniAlert.Helper
         /// <param name="tasks"></param>
         public void Save(List<Task> tasks)
         {
-            XmlDocument doc = GetTaskXmlDocumentByFile();
+            XmlDocument doc = GetTaskXmlDocumentByFile(true);
             // Assumes the root element exists; the loader guarantees that.
             var rootNode = doc.DocumentElement.SelectSingleNode("/root/tasks");
             if (rootNode != null)
@@ -289,10 +289,10 @@ namespace MiniAlert.Helper
         /// 返回Task.xml的XML文档对象
         /// 如果Task.xml不存在返回空数据的XML文档对象
         /// </summary>
-        private XmlDocument GetTaskXmlDocumentByFile()
+        /// <param name="ignoreLoadError">Reading, or replacing all tasks: a file that cannot be
+        /// read gives an empty document. Otherwise it throws, so that no change writes over it.</param>
+        private XmlDocument GetTaskXmlDocumentByFile(bool ignoreLoadError = false)
         {
-            // A missing or malformed file gives an empty document, so a later save overwrites a
-            // corrupted file.
             XmlDocument doc = new XmlDocument();
 
             if (File.Exists(Settings.XmlDataFile))
@@ -301,7 +301,7 @@ namespace MiniAlert.Helper
                 {
                     doc.Load(Settings.XmlDataFile);
                 }
-                catch
+                catch when (ignoreLoadError)
                 {
                     // ignored
                 }

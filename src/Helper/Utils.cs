@@ -13,7 +13,7 @@ namespace MiniAlert.Helper
         /// 释放内存
         /// </summary>
         [System.Runtime.InteropServices.DllImport("kernel32.dll")]
-        private static extern int SetProcessWorkingSetSize(IntPtr proc, int min, int max);
+        private static extern int SetProcessWorkingSetSize(IntPtr proc, IntPtr min, IntPtr max);
 
 
         public static event EventHandler<EventArgs> OnLog;
@@ -41,7 +41,7 @@ namespace MiniAlert.Helper
         {
             // Passing -1 for both sizes asks Windows to trim the working set as far as it can.
             // Trimmed pages are faulted back in when next used.
-            SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+            SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, (IntPtr)(-1), (IntPtr)(-1));
         }
 
         public static bool StringIsNullOrWhitespace(string value)

@@ -206,6 +206,7 @@ namespace MiniAlert.UserControls
             {
                 txtEventSound.Text = fDialog.FileName;
             }
+            fDialog.Dispose();
         }
 
         private void btSoundTest_Click(object sender, EventArgs e)
@@ -302,6 +303,7 @@ namespace MiniAlert.UserControls
                     StartPosition = FormStartPosition.CenterParent
                 };
                 frmSyncLog.ShowDialog(this);
+                frmSyncLog.Dispose();
             }
         }
 
@@ -321,6 +323,7 @@ namespace MiniAlert.UserControls
                         StartPosition = FormStartPosition.CenterParent
                     };
                     var dResult = frm.ShowDialog(this);
+                    frm.Dispose();
                     if (dResult == DialogResult.OK)
                     {
                         linkLoginInfo.Text = ApiHelper.LoginInfo.UserId;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using MiniAlert.Helper;
 using MiniAlert.Models;
@@ -67,6 +68,44 @@ namespace MiniAlert.Tests
             Assert.Equal("每月|2026-01-08|09:30|b2", string.Join("|", edited.Type, edited.Date, edited.Time, edited.Content));
             new TaskHelper();
             Assert.Equal("任务", Assert.Single(TaskHelper.TaskList).Title);
+        }
+
+        [Fact]
+        public void AChangeLeavesAPartlyWrittenDataFileAsItIs()
+        {
+            string partlyWritten = "<root><tasks><task id=\"t\" indate=\"d\" editdate=\"d\" status=\"0\">任务</task></tasks><events><event";
+            File.WriteAllText(Settings.XmlDataFile, partlyWritten);
+
+            var alertEvent = new AlertEvent(true);
+            var taskHelper = new TaskHelper();
+            Assert.Empty(AlertEvent.Events);
+            Assert.Empty(TaskHelper.TaskList);
+            Assert.ThrowsAny<Exception>(() => alertEvent.Add(new Event { Type = "每天", Date = "2026-01-07", Time = "08:00", Content = "new" }));
+            Assert.ThrowsAny<Exception>(() => taskHelper.Add(new Task { Title = "new", Status = "0", InDate = "d", EditDate = "d" }));
+            Assert.Equal(partlyWritten, File.ReadAllText(Settings.XmlDataFile));
+
+            // Applying an uploaded record replaces all of it, as before.
+            alertEvent.Save(new List<Event> { new Event { ID = "e", Type = "每天", Date = "2026-01-07", Time = "08:00", Content = "applied" } });
+            taskHelper.Save(new List<Task> { new Task { ID = "t", Title = "applied", Status = "0", InDate = "d", EditDate = "d" } });
+            alertEvent.ReLoad();
+            taskHelper.ReLoad();
+            Assert.Equal("applied", Assert.Single(AlertEvent.Events).Content);
+            Assert.Equal("applied", Assert.Single(TaskHelper.TaskList).Title);
+        }
+
+        [Fact]
+        public void ATaskAddedAfterADeleteGetsASortOrderOfItsOwn()
+        {
+            var taskHelper = new TaskHelper(false);
+            TaskHelper.TaskList.Clear();
+            taskHelper.Add(new Task { Title = "a", Status = "0", InDate = "d", EditDate = "d" });
+            string b = taskHelper.Add(new Task { Title = "b", Status = "0", InDate = "d", EditDate = "d" });
+            taskHelper.Add(new Task { Title = "c", Status = "0", InDate = "d", EditDate = "d" });
+            taskHelper.Delete(b);
+
+            new TaskHelper().Add(new Task { Title = "d", Status = "0", InDate = "d", EditDate = "d" });
+            new TaskHelper();
+            Assert.Equal(new[] { "a1", "c2", "d3" }, TaskHelper.TaskList.ConvertAll(t => t.Title + t.SortOrder));
         }
 
         [Fact]
