@@ -78,7 +78,7 @@ namespace MiniAlert.Helper
             {
                 HttpContent content = new StringContent(JsonConvert.SerializeObject(t), Encoding.UTF8, "application/json");                
                 HttpResponseMessage result = await client.PostAsync(ApiBaseAddress + url, content);
-                await SetReasonPhrasse(result);
+                await SetReasonPhrase(result);
                 return result;
             }
         }
@@ -108,7 +108,7 @@ namespace MiniAlert.Helper
                     httpClient.Dispose();
                     throw new ApplicationException("登陆信息丢失，请重新登陆！");
                 }
-                var authorization = Encrypt(string.Format("{0}:{1}", LoginInfo.UserId, LoginInfo.Password));
+                var authorization = ToBase64(string.Format("{0}:{1}", LoginInfo.UserId, LoginInfo.Password));
                 httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", authorization);
             }
             return httpClient;
@@ -117,7 +117,7 @@ namespace MiniAlert.Helper
 
         /// <summary>设置自定义错误信息</summary>
         /// <param name="result">响应内容</param>
-        private async static System.Threading.Tasks.Task SetReasonPhrasse(HttpResponseMessage result)
+        private async static System.Threading.Tasks.Task SetReasonPhrase(HttpResponseMessage result)
         {
             var errorMessage = await GetErrorMessage(result);
             if (!string.IsNullOrWhiteSpace(errorMessage))
@@ -181,9 +181,9 @@ namespace MiniAlert.Helper
         }
 
 
-        /// <summary>加密</summary>
+        /// <summary>Base64编码</summary>
         /// <param name="text">内容</param>
-        private static string Encrypt(string text)
+        private static string ToBase64(string text)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
