@@ -206,9 +206,7 @@ namespace MiniAlert.UserControls
             {
                 return;
             }
-            // Index 6 is btDeleteEvent, the last column in the designer's AddRange order.
-            // Reordering the columns changes which one deletes.
-            if (e.ColumnIndex == 6)
+            if (e.ColumnIndex == btDeleteEvent.Index)
             {
                 if (MessageBox.Show("确定要删除该事件吗？", "提示 - 迷你定时提醒", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -397,9 +395,9 @@ namespace MiniAlert.UserControls
 
         private void Event_SizeChanged(object sender, EventArgs e)
         {
-            // Column 5 is EventContent and takes up every change in width, while the other columns
-            // keep fixed widths. For example, a control width of 506 gives 506 - 378 = 128.
-            dgEvent.Columns[5].Width = this.Width - 378;
+            // EventContent takes up every change in width, while the other columns keep fixed
+            // widths. For example, a control width of 506 gives 506 - 378 = 128.
+            EventContent.Width = this.Width - 378;
         }
     }
 }
