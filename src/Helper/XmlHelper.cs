@@ -38,24 +38,24 @@ namespace MiniAlert.Helper
         /// <summary>
         /// 序列化
         /// </summary>
-        public static string Serializer(Type type, object obj)
+        public static string Serialize(Type type, object obj)
         {
-            // Serializer writes UTF-8 with a declaration; StreamReader detects the BOM when
+            // Serialize writes UTF-8 with a declaration; StreamReader detects the BOM when
             // reading back.
-            MemoryStream Stream = new MemoryStream();
+            MemoryStream stream = new MemoryStream();
 
             XmlSerializer xml = new XmlSerializer(type);
             try
             {
-                xml.Serialize(Stream, obj);
+                xml.Serialize(stream, obj);
             }
             catch (InvalidOperationException)
             {
                 // Serialization errors give an empty string rather than an exception.
                 return string.Empty;
             }
-            Stream.Position = 0;
-            return new StreamReader(Stream).ReadToEnd();
+            stream.Position = 0;
+            return new StreamReader(stream).ReadToEnd();
         }
     }
 }
