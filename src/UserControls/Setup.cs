@@ -248,7 +248,7 @@ namespace MiniAlert.UserControls
             // This is true only when the success path has already re-enabled the button. When not
             // logged in, on exceptions and on a missing root, the finally block re-enables it
             // instead.
-            bool isAsync = false;
+            bool buttonReEnabled = false;
             try
             {
                 // The button stays disabled during the await so a second click cannot start
@@ -273,7 +273,7 @@ namespace MiniAlert.UserControls
                         // failure.
                         MessageBox.Show(response.StatusCode == HttpStatusCode.OK ? "上传成功！" : "上传失败！");
                         SetButtonEnabled(btnUpload, true);
-                        isAsync = true;
+                        buttonReEnabled = true;
                     }
                     else
                     {
@@ -287,7 +287,7 @@ namespace MiniAlert.UserControls
             }
             finally
             {
-                if (!isAsync)
+                if (!buttonReEnabled)
                 {
                     btnUpload.Enabled = true;
                 }
