@@ -76,7 +76,7 @@ namespace MiniAlert
         }
 
         /// <summary>
-        /// Binds the.
+        /// Loads the latest uploads into the grid.
         /// </summary>
         private async void Bind()
         {
