@@ -17,10 +17,12 @@ namespace MiniAlert.Helper
         /// </summary>
         public void Backup()
         {
-            SaveFileDialog dialog = new SaveFileDialog { Filter = "XML文件 (*.xml)|*.xml", FileName = "MiniAlert.xml" };
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "XML文件 (*.xml)|*.xml", FileName = "MiniAlert.xml" })
             {
-                File.Copy(Settings.XmlDataFile, dialog.FileName, true);
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    File.Copy(Settings.XmlDataFile, dialog.FileName, true);
+                }
             }
         }
 
@@ -29,11 +31,13 @@ namespace MiniAlert.Helper
         /// </summary>
         public void Restore()
         {
-            OpenFileDialog dialog = new OpenFileDialog { Filter = "XML文件 (*.xml)|*.xml" };
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "XML文件 (*.xml)|*.xml" })
             {
-                string msg = Restore(dialog.FileName);
-                MessageBox.Show(msg.Length > 0 ? msg : "还原成功！", "提示 - " + XmlConfigBase.AppName);
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    string msg = Restore(dialog.FileName);
+                    MessageBox.Show(msg.Length > 0 ? msg : "还原成功！", "提示 - " + XmlConfigBase.AppName);
+                }
             }
         }
 
@@ -68,10 +72,14 @@ namespace MiniAlert.Helper
         /// </summary>
         public void ExportToCSV(DataTable dataTable)
         {
-            SaveFileDialog dialog = new SaveFileDialog { Filter = "CSV文件 (*.csv)|*.csv", FileName = "事件.csv" };
-            if (dialog.ShowDialog() != DialogResult.OK)
+            string fileName;
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "CSV文件 (*.csv)|*.csv", FileName = "事件.csv" })
             {
-                return;
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                fileName = dialog.FileName;
             }
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Join(",", dataTable.Columns.Cast<DataColumn>().Select(col => col.ColumnName)));
@@ -79,7 +87,7 @@ namespace MiniAlert.Helper
             {
                 sb.AppendLine(string.Join(",", row.ItemArray));
             }
-            File.WriteAllText(dialog.FileName, sb.ToString(), Encoding.UTF8);
+            File.WriteAllText(fileName, sb.ToString(), Encoding.UTF8);
         }
     }
 }

@@ -89,11 +89,13 @@ namespace MiniAlert.UserControls
             {
                 System.Windows.Forms.ColorDialog colorDialog = new ColorDialog();
                 // Cancelling the dialog leaves the setting and the Windows colours unchanged.
-                if (colorDialog.ShowDialog(this) != DialogResult.OK)
+                DialogResult result = colorDialog.ShowDialog(this);
+                color = colorDialog.Color;
+                colorDialog.Dispose();
+                if (result != DialogResult.OK)
                 {
                     return;
                 }
-                color = colorDialog.Color;
 
                 Settings.Instance.WindowsColorCustom = color;
                 sendButton.BackColor = color;
@@ -280,6 +282,7 @@ namespace MiniAlert.UserControls
             fd.Filter = "音频文件 (wav,wma,mp3)|*.wav;*.wma;*.mp3|所以文件 (*.*)|*.*";
             if (fd.ShowDialog(this) == DialogResult.OK)
                 this.txtRestSound.Text = fd.FileName;
+            fd.Dispose();
         }
 
         /// <summary>
